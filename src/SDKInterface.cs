@@ -541,7 +541,7 @@ public partial class SDKInterface:MonoBehaviour {
 			string payInfo = goldNum+" "
 				+ ServerConfig.sign + "_" + ServerConfig.market + "_"+ ServerConfig.userID + "_" + DateTime.Now.Ticks
 				+" "+money;
-			GetPatType("http://203.0.113.11:8098/DataAnalysis/parameter/sdkStatus", payInfo);
+			GetPatType("http://" + ServerConfig.status_server + "/DataAnalysis/parameter/sdkStatus", payInfo);
 			break;
 		case SDKPlatformType.junhai:
 			string InfoString = " ";
@@ -629,7 +629,7 @@ public partial class SDKInterface:MonoBehaviour {
 	private void GetOrderFromPhp(string text) {
 		string uid = ServerConfig.userID.Split('_')[1];
 
-		LoadManager.getInstance().LoadJson(string.Format("http://203.0.113.10/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
+		LoadManager.getInstance().LoadJson(string.Format("http://" + ServerConfig.vivo_server + "/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
 			new object[] { 
 				text.Split(' ')[2], ServerConfig.sign,
 				ServerConfig.market,uid}),

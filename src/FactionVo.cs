@@ -1,0 +1,8 @@
+namespace Message.Common {
+	/// <summary>
+	/// 帮派
+	/// </summary>
+	public class FactionVo {
+		public string name;
+	}
+}

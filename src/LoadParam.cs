@@ -1,0 +1,6 @@
+namespace AssemblyCSharp {
+	public class LoadParam {
+		public string text;
+		public object customParam;
+	}
+}

@@ -1,0 +1,5 @@
+namespace Message.Common {
+	public class MoneyData {
+		public int gold;
+	}
+}
