@@ -22,7 +22,7 @@ namespace AssemblyCSharp {
 			} catch (Exception) {
 				if (error != null) {
 					LoadRequest request = new LoadRequest();
-					request.requestURl = url;
+					request.requestUrl = url;
 					error(request);
 				}
 				return;

@@ -1,5 +1,5 @@
 namespace AssemblyCSharp {
 	public class LoadRequest {
-		public string requestURl;
+		public string requestUrl;
 	}
 }

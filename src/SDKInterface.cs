@@ -259,7 +259,7 @@ public partial class SDKInterface:MonoBehaviour {
 			DontDestroyOnLoad(go);
 			instance = go.AddComponent<SDKInterface>();
 			//初始化
-			Init();;
+			Init();
 			TextAsset ta = Resources.Load<TextAsset>("loading/sdkConfig");
 			if(ta == null || ta.text == null) {
 				Print("未读取到sdkConfig配置文件");
@@ -541,7 +541,7 @@ public partial class SDKInterface:MonoBehaviour {
 			string payInfo = goldNum+" "
 				+ ServerConfig.sign + "_" + ServerConfig.market + "_"+ ServerConfig.userID + "_" + DateTime.Now.Ticks
 				+" "+money;
-			GetPatType("http://" + ServerConfig.status_server + "/DataAnalysis/parameter/sdkStatus", payInfo);
+			GetPayType("http://" + ServerConfig.status_server + "/DataAnalysis/parameter/sdkStatus", payInfo);
 			break;
 		case SDKPlatformType.junhai:
 			string InfoString = " ";
@@ -612,8 +612,8 @@ public partial class SDKInterface:MonoBehaviour {
 	}
 
 
-	private void GetPatType(string url, string info) {
-		LoadManager.getInstance().LoadJson(url, GetPayTypeComplete, info, GetPaytypeError);
+	private void GetPayType(string url, string info) {
+		LoadManager.getInstance().LoadJson(url, GetPayTypeComplete, info, GetPayTypeError);
 	}
 	private void GetPayTypeComplete(LoadParam param) {
 		Dictionary<string, object> obj = MiniJSON.Json.Deserialize(param.text) as Dictionary<string, object>;
@@ -621,7 +621,7 @@ public partial class SDKInterface:MonoBehaviour {
 		Pay(status + " " + param.customParam);
 	}
 
-	private void GetPaytypeError(LoadRequest request) {
+	private void GetPayTypeError(LoadRequest request) {
 
 	}
 
@@ -684,7 +684,7 @@ public partial class SDKInterface:MonoBehaviour {
 	}
 	
 	void loadServerError(LoadRequest error) {
-		Print("请求订单错误--" + error.requestURl);
+		Print("请求订单错误--" + error.requestUrl);
 	}
 	
 
