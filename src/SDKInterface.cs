@@ -476,8 +476,7 @@ public partial class SDKInterface:MonoBehaviour {
 			
 			#region 呼哈嗨
 		case SDKPlatformType.YY:
-			string info=" ";
-			Pay(stringAppend(info
+			Pay(stringAppend(" "
 			                 ,"207000010",goldNum,0.1f,money,"元宝",ServerConfig.serverId
 			                 ,roleData.roleId,sign + "|" + DateTime.Now.Ticks));
 			break;
@@ -521,8 +520,7 @@ public partial class SDKInterface:MonoBehaviour {
 			Pay("元宝 "+(money*100)+" "+sign);
 			break;
 		case SDKPlatformType.zhidian:
-			string sepertor = " ";
-			Pay(stringAppend(sepertor,(money*100).ToString(),"207000010","元宝",goldNum,sign));
+			Pay(stringAppend(" ",(money*100).ToString(),"207000010","元宝",goldNum,sign));
 			break;
 		case SDKPlatformType.ZSY:
 			Pay(String.Concat(ServerConfig.serverId, " ", serverName, " ",roleData.roleId," ",roleData.nickname," ",money," ",sign,"|",System.DateTime.Now.Ticks));
@@ -544,16 +542,14 @@ public partial class SDKInterface:MonoBehaviour {
 			GetPayType("http://" + ServerConfig.status_server + "/DataAnalysis/parameter/sdkStatus", payInfo);
 			break;
 		case SDKPlatformType.junhai:
-			string InfoString = " ";
-			Pay(stringAppend(InfoString,roleData.roleId,roleData.nickname,ServerConfig.serverId,"元宝","207000010",goldNum,money,sign));
+			Pay(stringAppend(" ",roleData.roleId,roleData.nickname,ServerConfig.serverId,"元宝","207000010",goldNum,money,sign));
 			break;
 		case SDKPlatformType.AnySDK:
 			Pay(money+" "+roleData.moneyData.gold+" "+sign+"|"+System.DateTime.Now.Ticks);
 			break;
 		case SDKPlatformType.huowu:
 			int huowuVip = roleData.vipType > 0 ? roleData.vipType % 100 + 1 : 0;
-			string sepertor2 = ",";
-			Pay(stringAppend(sepertor2,
+			Pay(stringAppend(",",
 			                 goldNum, // 充值游戏币数额   
 				roleData.moneyData.gold, // 玩家当前拥有的游戏币数额   
 				money,
@@ -572,8 +568,7 @@ public partial class SDKInterface:MonoBehaviour {
 			break;
 		case SDKPlatformType.ycx:
 		{
-			string sepertor3=" ";
-			Pay(stringAppend(sepertor3,
+			Pay(stringAppend(" ",
 			                 	ServerConfig.serverId, // 策划定义游戏服务器ID   
 				sign +"|"+ System.DateTime.Now.Ticks,
 			 	roleData.roleId, // 策划定义的角色id  
@@ -602,10 +597,10 @@ public partial class SDKInterface:MonoBehaviour {
 		}
 	}
 	
-	static string stringAppend(string _char, params object[] textArr) {
+	static string stringAppend(string separator, params object[] textArr) {
 		string _text="";
 		for(int i = 0;i < textArr.Length -1;i++){
-			_text= LanUtil.StringProfile(_text,textArr[i].ToString(),_char);
+			_text= LanUtil.StringProfile(_text,textArr[i].ToString(),separator);
 		}
 		_text= LanUtil.StringProfile(_text,textArr[textArr.Length-1].ToString());
 		return _text;
@@ -847,8 +842,7 @@ public partial class SDKInterface:MonoBehaviour {
 			break;
 
 		case SDKPlatformType.zhidian:
-			string sepertor = ",";
-			sender = stringAppend(sepertor,roleData.roleId,roleLvl,roleData.nickname,ServerConfig.serverId,ServerConfig.serverName);
+			sender = stringAppend(",",roleData.roleId,roleLvl,roleData.nickname,ServerConfig.serverId,ServerConfig.serverName);
 			break;
 		case SDKPlatformType.ZSY:
 			sender = roleData.roleId + " " + serverName + " " + roleLvl;
@@ -879,8 +873,7 @@ public partial class SDKInterface:MonoBehaviour {
 		case SDKPlatformType.junhai:
 			int junhaiVip = roleData.vipType > 0? roleData.vipType%100+1 : 0;
 			string junhaiFactionName = roleData.league_name == null ? "unknown" : roleData.league_name;
-			sepertor = ",";
-			sender = stringAppend(sepertor
+			sender = stringAppend(","
 			                      ,ServerConfig.serverId,ServerConfig.serverName,roleData.roleId,roleData.nickname,roleLvl
 			                      ,junhaiVip,roleData.moneyData.gold,junhaiFactionName);
 			break;
@@ -916,8 +909,7 @@ public partial class SDKInterface:MonoBehaviour {
 			{
 				factionName = roleData.league_name == null ? "none" : roleData.league_name;
 				int scVip = roleData.vipType > 0 ? roleData.vipType % 100 + 1 : 0;
-				sepertor=",";
-				sender = stringAppend(sepertor,
+				sender = stringAppend(",",
 				                      roleData.roleId,
 					roleData.moneyData.gold,
 					roleData.lvl,
