@@ -443,7 +443,7 @@ public partial class SDKInterface:MonoBehaviour {
 
 		case SDKPlatformType.WeiUU:
 			string weiuuUrl = "wyhjh&getOrderId=1&userID={0}&productID={1}&productName={2}&productDesc={3}&money={4}&extension={5}";
-			url += string.Format(weiuuUrl, new object[]{openId, "207000010", DataUtils.UrlEncode("元宝"), DataUtils.UrlEncode(goldNum + "元宝"), money, sign + "|" + DateTime.Now.Ticks});
+			url += string.Format(weiuuUrl, openId, "207000010", DataUtils.UrlEncode("元宝"), DataUtils.UrlEncode(goldNum + "元宝"), money, sign + "|" + DateTime.Now.Ticks);
 			GetOrderId(String.Concat("207000010 元宝 ", goldNum, "元宝 ", money, " ", sign, "|", System.DateTime.Now.Ticks), url);
 			break;
 
@@ -526,8 +526,8 @@ public partial class SDKInterface:MonoBehaviour {
 			Pay(String.Concat(ServerConfig.serverId, " ", serverName, " ",roleData.roleId," ",roleData.nickname," ",money," ",sign,"|",System.DateTime.Now.Ticks));
 			break;
 		case SDKPlatformType.QuXun://趣讯
-			string url1 = "quxun&getOrderId=1&sid={0}&subject={1}&param={2}&price={3}";
-			url += string.Format(url1, new object[]{openId,DataUtils.UrlEncode("元宝"),sign + "|" + DateTime.Now.Ticks, (money * 100)});
+			string quxunUrl = "quxun&getOrderId=1&sid={0}&subject={1}&param={2}&price={3}";
+			url += string.Format(quxunUrl, openId,DataUtils.UrlEncode("元宝"),sign + "|" + DateTime.Now.Ticks, (money * 100));
 			GetOrderId((money * 100).ToString(), url); 
 			break;
 
@@ -625,9 +625,8 @@ public partial class SDKInterface:MonoBehaviour {
 		string uid = ServerConfig.userID.Split('_')[1];
 
 		LoadManager.getInstance().LoadJson(string.Format("http://" + ServerConfig.vivo_server + "/jalsalor/api/pay_callback.php?r=vivo&type=PUSH&money={0}&ext={1}|{2}|{3}",
-			new object[] { 
 				text.Split(' ')[2], ServerConfig.sign,
-				ServerConfig.market,uid}),
+				ServerConfig.market,uid),
 		                                   loadServerComplete, 
 			text,
 			loadServerError);
@@ -639,8 +638,8 @@ public partial class SDKInterface:MonoBehaviour {
 		RoleData roleData = RolePlayer.getInstance().roleData;
 
 
-		url += string.Format("&roleID={0}&roleName={1}&serverID={2}&serverName={3}",new object[]{roleData.roleId,
-			DataUtils.UrlEncode(roleData.nickname),ServerConfig.serverId,DataUtils.UrlEncode(ServerConfig.serverName)});
+		url += string.Format("&roleID={0}&roleName={1}&serverID={2}&serverName={3}",roleData.roleId,
+			DataUtils.UrlEncode(roleData.nickname),ServerConfig.serverId,DataUtils.UrlEncode(ServerConfig.serverName));
 		LoadManager.getInstance().LoadJson(url, loadServerComplete, str, loadServerError);
 	}
 	#endregion
