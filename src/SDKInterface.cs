@@ -705,12 +705,16 @@ public partial class SDKInterface:MonoBehaviour {
 
 	#region 点击退出
 	/// <summary>
+	/// 按退出键后忽略按键的帧数
+	/// </summary>
+	private const int EXIT_KEY_FRAMES = 10;
+	/// <summary>
 	/// 计数器
 	/// </summary>
 	int count = 0;
 	void FixedUpdate() {
 		if(count > 0) {
-			if ((count = count + 1) > EXCHANGE_RATE) 
+			if (++count > EXIT_KEY_FRAMES) 
 				count = 0;
 		} else {
 			if (Input.GetKeyDown (KeyCode.Escape) || Input.GetKeyDown(KeyCode.Home) && count == 0) {
