@@ -979,12 +979,12 @@ public partial class SDKInterface:MonoBehaviour {
 	#endregion
 
 	#region 计费位置/猜你喜欢
-	string[] moveInforOld;
+	string[] moveInfo;
 	public void OnMove(string direction) {
 		if (MoveUtil.canMove()) {
-			moveInforOld = direction.Split(' ');
-			Joystick.position.x = float.Parse (moveInforOld [0]);
-			Joystick.position.y = float.Parse (moveInforOld [1]);
+			moveInfo = direction.Split(' ');
+			Joystick.position.x = float.Parse (moveInfo [0]);
+			Joystick.position.y = float.Parse (moveInfo [1]);
 		}
 	}
 	
